@@ -19,7 +19,8 @@ namespace MessengerSample
 		private void Application_Startup( object sender, StartupEventArgs e )
 		{
 			// Set the UI
-			this.RootVisual = new Page();
+			this.MainWindow = new Window { Content = new Page() };
+			this.MainWindow.Show();
 
 			// Construct the Sign In control
 			signInControl = new SignInControl( @"signInControl", "http://www.contoso.com/MessengerSample/privacy.html", "http://www.contoso.com/MessengerSample/channel.html" );
@@ -30,7 +31,7 @@ namespace MessengerSample
 
 		private void OnAuthenticationCompleted( object sender, AuthenticationCompletedEventArgs e )
 		{
-			( ( Page ) RootVisual ).SetIdentity( e.Identity );
+			( ( Page ) MainWindow.Content ).SetIdentity( e.Identity );
 		}
 	}
 }
