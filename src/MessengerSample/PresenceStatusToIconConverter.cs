@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
+using Microsoft.Live.Messenger;
 
 namespace MessengerSample
 {
@@ -8,25 +9,25 @@ namespace MessengerSample
 	{
 		public object Convert( object value, Type targetType, object parameter, CultureInfo culture )
 		{
-			Microsoft.Live.Messenger.PresenceStatus presence = Microsoft.Live.Messenger.PresenceStatus.Offline;
-			if ( value is Microsoft.Live.Messenger.PresenceStatus )
+			PresenceStatus presence = PresenceStatus.Offline;
+			if ( value is PresenceStatus )
 			{
-				presence = ( Microsoft.Live.Messenger.PresenceStatus ) value;
+				presence = ( PresenceStatus ) value;
 			}
 
 			switch ( presence )
 			{
-				case Microsoft.Live.Messenger.PresenceStatus.Online:
+				case PresenceStatus.Online:
 					return "Assets/Online.png";
 
-				case Microsoft.Live.Messenger.PresenceStatus.Away:
-				case Microsoft.Live.Messenger.PresenceStatus.Idle:
-				case Microsoft.Live.Messenger.PresenceStatus.Left:
-				case Microsoft.Live.Messenger.PresenceStatus.BeRightBack:
+				case PresenceStatus.Away:
+				case PresenceStatus.Idle:
+				case PresenceStatus.Left:
+				case PresenceStatus.BeRightBack:
 					return "Assets/Away.png";
 
-				case Microsoft.Live.Messenger.PresenceStatus.Busy:
-				case Microsoft.Live.Messenger.PresenceStatus.OnThePhone:
+				case PresenceStatus.Busy:
+				case PresenceStatus.OnThePhone:
 					return "Assets/Busy.png";
 			}
 
